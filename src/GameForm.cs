@@ -19,7 +19,7 @@ namespace StartDefender6
 		private Random random = new Random();
 		private double shipGravity = .0005;
 		private double meteorGravity = .00001;
-		internal int meteorRadius = 12;
+		private int meteorRadius = 12;
 
 		public GameForm()
 		{
@@ -46,7 +46,7 @@ namespace StartDefender6
 		}
 
 		/* NewMeteor places a meteor at a random point on the window's edge,
-		 * heading for the gravity center at the meteors default speed.
+		 * heading for the gravity center at the meteor's default speed.
 		 */
 		private Meteor NewMeteor()
 		{

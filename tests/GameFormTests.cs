@@ -11,16 +11,22 @@ namespace StartDefender6.Tests
 	*/
 	public class TestForm : GameForm
 	{
+		/* Press presses a mouse button on the window.
+		 */
 		public void Press(MouseButtons button)
 		{
 			OnMouseDown(new MouseEventArgs(button, 1, 0, 0, 0));
 		}
 
+		/* Point moves the mouse pointer to x,y on the window.
+		 */
 		public void Point(int x, int y)
 		{
 			OnMouseMove(new MouseEventArgs(MouseButtons.None, 0, x, y, 0));
 		}
 
+		/* Draw paints the window's background and contents onto a Bitmap.
+		 */
 		public Bitmap Draw()
 		{
 			Bitmap bitmap = new Bitmap(ClientSize.Width, ClientSize.Height);
