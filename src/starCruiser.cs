@@ -131,7 +131,7 @@ namespace StartDefender6
 			set
 			{
 				momentAngle = value;
-				// Every time the angle is set, momentum is cut to 70%, so a heading of 10 becomes
+				// Every time the angle is set, momentum is cut to 70%, so a momentum of 10 becomes
 				// 7 even if the new angle equals the old one.
 				momentum = momentum * .7;
 			}
